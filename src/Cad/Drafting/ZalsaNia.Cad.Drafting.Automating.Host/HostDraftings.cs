@@ -79,7 +79,7 @@ namespace ZalsaNia.Cad.Drafting.Automating.Host
 				printingOptions = new FitPrintingOptions();
 			else
 				return null;
-			printingOptions.ColorMapping = (ColorMapping)(int)inColorMapping;
+			printingOptions.ColorMapping = (ColorMapping)inColorMapping;
 			printingOptions.Resolution = inResolution;
 			return printingOptions;
 		}
@@ -122,7 +122,7 @@ namespace ZalsaNia.Cad.Drafting.Automating.Host
 
 		public void SetProjectionMode(DocumentId inDocumentId, ProjectionMode inProjectionMode)
 		{
-			((DraftingDocument)DocumentsHost.FindDocument(inDocumentId)).ProjectionMode = (ProjectionModeType)(int)inProjectionMode;
+			((DraftingDocument)DocumentsHost.FindDocument(inDocumentId)).ProjectionMode = (ProjectionModeType)inProjectionMode;
 		}
 
 		private delegate DraftingDocument CreateDocumentDelegate(DesignDocument inDocument, IDocumentItem inTemplate, INodeObject inContainer);
