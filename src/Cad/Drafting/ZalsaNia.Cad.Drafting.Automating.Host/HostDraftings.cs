@@ -99,8 +99,7 @@ namespace ZalsaNia.Cad.Drafting.Automating.Host
 
 			string message = null;
 			DefinitionProjectionSetCreation.CheckValidInstanceMaker(document, true, ref message);
-			CreateDocumentDelegate dlg1 = new CreateDocumentDelegate(CreateDocumentCallback);
-			DraftingDocument draftingDocument = (DraftingDocument) Application.Window.Invoke(dlg1, document, template, container as INodeObject);
+			DraftingDocument draftingDocument = (DraftingDocument) Application.Window.Invoke(new CreateDocumentDelegate(CreateDocumentCallback), document, template, container as INodeObject);
 			DraftingDocumentMaker.RedirectBoms(draftingDocument, document, null, false);
 			DraftingDocumentCommandBase.FillProjectionSet(draftingDocument, document);
 
