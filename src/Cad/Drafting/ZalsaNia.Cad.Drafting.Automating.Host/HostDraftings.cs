@@ -89,8 +89,8 @@ namespace ZalsaNia.Cad.Drafting.Automating.Host
 			IPdmClient pdmClient = PdmClientStore.CurrentPdmClient;
 
 			IPdmObject container = pdmClient.SearchObjectInVault(inContainerId.Id);
-			MinorRevisionId mtid = pdmClient.GetMinorRevisionId(inTemplateId.PdmDocumentId);
-			PdmObjectId templateId = new PdmObjectId(mtid.ObjectId.ToString());
+			MinorRevisionId templateRevisionId = pdmClient.GetMinorRevisionId(inTemplateId.PdmDocumentId);
+			PdmObjectId templateId = new PdmObjectId(templateRevisionId.ObjectId.ToString());
 			IDocumentItem template = pdmClient.SearchObjectInVault(templateId.Id) as IDocumentItem;
 
 			DesignDocument document = DocumentsHost.FindDocument(inSourceId) as DesignDocument;
